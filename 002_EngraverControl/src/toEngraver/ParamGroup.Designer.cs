@@ -1,0 +1,96 @@
+using System;
+using System.Drawing;
+
+namespace toEngraver
+{
+	partial class ParamGroup
+	{
+		/// <summary>
+		/// Required designer variable.
+		/// </summary>
+		private System.ComponentModel.IContainer components = null;
+
+		/// <summary>
+		/// Clean up any resources being used.
+		/// </summary>
+		/// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && (components != null)) {
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		#region Windows Form Designer generated code
+		/// <summary>
+		/// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{
+			this.buttonSave = new System.Windows.Forms.Button();
+			this.buttonCancel = new System.Windows.Forms.Button();
+			this.dataGridView = new System.Windows.Forms.DataGridView();
+			this.panelChart = new System.Windows.Forms.Panel();
+			((System.ComponentModel.ISupportInitialize)(this.dataGridView)).BeginInit();
+			this.SuspendLayout();
+			// 
+			// buttonSave
+			// 
+			this.buttonSave.Location = new System.Drawing.Point(489, 436);
+			this.buttonSave.Name = "buttonSave";
+			this.buttonSave.Size = new System.Drawing.Size(87, 36);
+			this.buttonSave.TabIndex = 0;
+			this.buttonSave.Text = "Save";
+			this.buttonSave.UseVisualStyleBackColor = true;
+			// 
+			// buttonCancel
+			// 
+			this.buttonCancel.Location = new System.Drawing.Point(623, 436);
+			this.buttonCancel.Name = "buttonCancel";
+			this.buttonCancel.Size = new System.Drawing.Size(87, 36);
+			this.buttonCancel.TabIndex = 1;
+			this.buttonCancel.Text = "Cancel";
+			this.buttonCancel.UseVisualStyleBackColor = true;
+			// 
+			// dataGridView
+			// 
+			this.dataGridView.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+			this.dataGridView.Location = new System.Drawing.Point(159, 23);
+			this.dataGridView.Name = "dataGridView";
+			this.dataGridView.RowTemplate.Height = 23;
+			this.dataGridView.Size = new System.Drawing.Size(191, 265);
+			this.dataGridView.TabIndex = 2;
+			// 
+			// panelChart
+			// 
+			this.panelChart.Location = new System.Drawing.Point(372, 23);
+			this.panelChart.Name = "panelChart";
+			this.panelChart.Size = new System.Drawing.Size(360, 265);
+			this.panelChart.TabIndex = 3;
+			// 
+			// ParamGroup
+			// 
+			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.ClientSize = new System.Drawing.Size(753, 493);
+			this.Controls.Add(this.panelChart);
+			this.Controls.Add(this.dataGridView);
+			this.Controls.Add(this.buttonCancel);
+			this.Controls.Add(this.buttonSave);
+			this.Name = "ParamGroup";
+			this.Text = "经验参数组";
+			this.Load += new System.EventHandler(this.ParamGroup_Load);
+			((System.ComponentModel.ISupportInitialize)(this.dataGridView)).EndInit();
+			this.ResumeLayout(false);
+
+		}
+		#endregion
+
+		private System.Windows.Forms.Button buttonSave;
+		private System.Windows.Forms.Button buttonCancel;
+		private System.Windows.Forms.DataGridView dataGridView;
+		private System.Windows.Forms.Panel panelChart;
+	}
+}
