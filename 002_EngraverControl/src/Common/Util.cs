@@ -4,8 +4,20 @@ namespace Common
 {
     class Util
     {
+        /// <summary>
+        /// Appends the line, with a timestamp, to toEngraver.log in the temp folder. A failure to
+        /// write it is ignored.
+        /// </summary>
         public static void WriteLog(string log)
         {
+            try
+            {
+                System.IO.File.AppendAllText(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "toEngraver.log"),
+                    DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss ") + log + Environment.NewLine);
+            }
+            catch (Exception)
+            {
+            }
         }
 
         /// <summary>
@@ -25,10 +37,8 @@ namespace Common
                 //删除目录中所有的子目录
                 foreach (System.IO.DirectoryInfo di in dir.GetDirectories())
                 {
-                    // The subfolder must be emptied first, because non-recursive Delete fails on a
-                    // non-empty directory.
+                    // The recursive call empties the subfolder and removes it too.
                     RecursiveDelete(di.FullName);
-                    di.Delete();
                 }
                 //最后删除已经变空的了里面的文件夹
                 dir.Delete();

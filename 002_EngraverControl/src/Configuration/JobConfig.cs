@@ -29,9 +29,10 @@ namespace Configuration
         private string _workingFolder = "";
         public JobConfig()
         {
-            // GetPathRoot returns the system drive with its trailing backslash. For example, "C:\"
-            // becomes "C:\ProgramData\ArtCut\".
-            _workingFolder = System.IO.Path.GetPathRoot(Environment.SystemDirectory);
+            // GetPathRoot returns the root of the common application data folder: on Windows the
+            // system drive with its trailing backslash, so "C:\" becomes "C:\ProgramData\ArtCut\";
+            // under Mono "/".
+            _workingFolder = System.IO.Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData));
             _workingFolder += "ProgramData\\ArtCut\\";
             _xmlFile = "";
 

@@ -33,11 +33,11 @@ namespace EngraverControl
             // 准备缓存目录
             try
             {
-                string sRootDrive = Path.GetPathRoot(Environment.SystemDirectory);
+                string sRootDrive = Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData));
 
-                // The cache folder is built from the root of the drive that holds the system
-                // directory. Any failure is swallowed, leaving _sCachePath empty.
-                _sCachePath = sRootDrive + "\\ProgramData\\ArtCut\\Cache\\";
+                // The cache folder is built from the root of the drive that holds the common
+                // application data folder. Any failure is swallowed, leaving _sCachePath empty.
+                _sCachePath = sRootDrive + "ProgramData\\ArtCut\\Cache\\";
 
                 if ( !Directory.Exists(_sCachePath) )
                 {

@@ -264,7 +264,7 @@ namespace EngraverControl
                     if (bSuccess && File.Exists(_LastJobFile))
                     {
                         string strFileName = string.Format("{0}Jobs\\{1}\\{1}.snapshot", Configuration.JobConfig.getInstance().GetWorkingFolder(), _JobName);
-                        pictureBox.Image = Image.FromFile(strFileName);
+                        pictureBox.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(strFileName)));
 
                         _TaskID = -1;
                     }
@@ -715,6 +715,7 @@ namespace EngraverControl
                 CNConnector.CNController control = toEngraver.toEngraver.getConnector();
 
                 control.TerminateTask(_TaskID);
+                UI.Status.SetStatus(0);
                 _TaskID = -1;
             }
 
@@ -892,9 +893,9 @@ namespace EngraverControl
                 strDataPath = _v12DataPath;
             }
 
-            // This is the drive root of the system folder, e.g. "C:\" for "C:\Windows\system32",
-            // so the working folder lands under that drive's ProgramData.
-            _pathWorkingFolder = Path.GetPathRoot(Environment.SystemDirectory);
+            // This is the root of the common application data folder, e.g. "C:\" for
+            // "C:\ProgramData" ("/" under Mono), so the working folder lands under ProgramData there.
+            _pathWorkingFolder = Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData));
             _pathWorkingFolder += @"ProgramData\ArtCut\";
 
             //Timer

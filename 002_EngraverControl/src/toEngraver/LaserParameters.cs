@@ -195,8 +195,8 @@ namespace toEngraver
         public void Save(string groupName, Dictionary<string, string> group)
         {
             // Replacing a group goes through DeleteGroupByName, which writes the file once. If the
-            // replaced group was the default, the default moves to the first remaining group and
-            // stays there after the group is added back.
+            // replaced group was the default, it is the default again once it is added back.
+            bool bDefault = _DefaultGroupName.Equals(groupName, StringComparison.InvariantCultureIgnoreCase);
             if (_LaserParams.ContainsKey(groupName.ToLower()))
             {
                 DeleteGroupByName(groupName);
@@ -205,6 +205,8 @@ namespace toEngraver
             _LaserParams[groupName.ToLower()] = new Dictionary<string, string>();
             foreach(var key in group.Keys)
                 _LaserParams[groupName.ToLower()][key.ToLower()] = group[key];
+            if (bDefault)
+                _DefaultGroupName = groupName.ToLower();
             Save("");
         }
         

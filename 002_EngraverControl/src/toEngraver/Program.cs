@@ -25,6 +25,9 @@ namespace toEngraver
                 // Cached data and jobs are removed at every start.
                 Common.Util.RecursiveDelete(Configuration.JobConfig.getInstance().GetWorkingFolder() + "Cache");
                 Common.Util.RecursiveDelete(Configuration.JobConfig.getInstance().GetWorkingFolder() + "Jobs");
+
+                // The working folder and its config subfolder are there before the pages load.
+                System.IO.Directory.CreateDirectory(Configuration.JobConfig.getInstance().GetWorkingFolder() + "config");
             }
             catch
             { }

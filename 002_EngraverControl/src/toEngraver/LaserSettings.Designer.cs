@@ -3,7 +3,7 @@ using System.Drawing;
 
 namespace toEngraver
 {
-	partial class ParamGroup
+	partial class LaserSettings
 	{
 		/// <summary>
 		/// Required designer variable.
@@ -33,6 +33,8 @@ namespace toEngraver
 			this.buttonCancel = new System.Windows.Forms.Button();
 			this.dataGridView = new System.Windows.Forms.DataGridView();
 			this.panelChart = new System.Windows.Forms.Panel();
+			this.columnName = new System.Windows.Forms.DataGridViewTextBoxColumn();
+			this.columnValue = new System.Windows.Forms.DataGridViewTextBoxColumn();
 			((System.ComponentModel.ISupportInitialize)(this.dataGridView)).BeginInit();
 			this.SuspendLayout();
 			// 
@@ -44,6 +46,7 @@ namespace toEngraver
 			this.buttonSave.TabIndex = 0;
 			this.buttonSave.Text = "Save";
 			this.buttonSave.UseVisualStyleBackColor = true;
+			this.buttonSave.Click += new System.EventHandler(this.buttonSave_Click);
 			// 
 			// buttonCancel
 			// 
@@ -53,15 +56,31 @@ namespace toEngraver
 			this.buttonCancel.TabIndex = 1;
 			this.buttonCancel.Text = "Cancel";
 			this.buttonCancel.UseVisualStyleBackColor = true;
+			this.buttonCancel.Click += new System.EventHandler(this.buttonCancel_Click);
 			// 
 			// dataGridView
 			// 
+			this.dataGridView.AllowUserToAddRows = false;
 			this.dataGridView.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+			this.dataGridView.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+			this.columnName,
+			this.columnValue});
 			this.dataGridView.Location = new System.Drawing.Point(159, 23);
 			this.dataGridView.Name = "dataGridView";
 			this.dataGridView.RowTemplate.Height = 23;
 			this.dataGridView.Size = new System.Drawing.Size(191, 265);
 			this.dataGridView.TabIndex = 2;
+			// 
+			// columnName
+			// 
+			this.columnName.HeaderText = "Name";
+			this.columnName.Name = "columnName";
+			this.columnName.ReadOnly = true;
+			// 
+			// columnValue
+			// 
+			this.columnValue.HeaderText = "Value";
+			this.columnValue.Name = "columnValue";
 			// 
 			// panelChart
 			// 
@@ -70,7 +89,7 @@ namespace toEngraver
 			this.panelChart.Size = new System.Drawing.Size(360, 265);
 			this.panelChart.TabIndex = 3;
 			// 
-			// ParamGroup
+			// LaserSettings
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -79,9 +98,9 @@ namespace toEngraver
 			this.Controls.Add(this.dataGridView);
 			this.Controls.Add(this.buttonCancel);
 			this.Controls.Add(this.buttonSave);
-			this.Name = "ParamGroup";
+			this.Name = "LaserSettings";
 			this.Text = "经验参数组";
-			this.Load += new System.EventHandler(this.ParamGroup_Load);
+			this.Load += new System.EventHandler(this.LaserSettings_Load);
 			((System.ComponentModel.ISupportInitialize)(this.dataGridView)).EndInit();
 			this.ResumeLayout(false);
 
@@ -92,5 +111,7 @@ namespace toEngraver
 		private System.Windows.Forms.Button buttonCancel;
 		private System.Windows.Forms.DataGridView dataGridView;
 		private System.Windows.Forms.Panel panelChart;
+		private System.Windows.Forms.DataGridViewTextBoxColumn columnName;
+		private System.Windows.Forms.DataGridViewTextBoxColumn columnValue;
 	}
 }
