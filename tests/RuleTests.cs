@@ -91,6 +91,7 @@ namespace toEngraver.Tests
         public void ConfigStoresMissingKeysWithDefaultsAndLogsFailures()
         {
             Configuration.JobConfig config = new Configuration.JobConfig();
+            Directory.CreateDirectory(Ui.WorkingFolder);
             File.Delete(Ui.WorkingFolder + "Tests.xml");
             config.LoadConfig("Tests.xml");
             Assert.Equal("dflt", config.GetParam("Tests", "Missing", "dflt"));
