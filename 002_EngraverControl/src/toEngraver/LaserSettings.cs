@@ -38,13 +38,11 @@ namespace toEngraver
 			LaserParameters.getInstance().Save(_GroupName, values);
 
 			DialogResult = DialogResult.OK;
-			Close();
 		}
 
 		private void buttonCancel_Click(object sender, EventArgs e)
 		{
 			DialogResult = DialogResult.Cancel;
-			Close();
 		}
 
 		Chart GetChart()
