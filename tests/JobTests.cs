@@ -69,11 +69,14 @@ namespace toEngraver.Tests
             {
                 Assert.Equal(0, w.Machines.SelectedIndex);
                 Button connect = w.Get<Button>("buttonConnect");
+                // With the Operation page's own timer stopped, only the status change enables Import.
+                Ui.Get<Timer>(w.Operation, "_Timer").Stop();
 
                 connect.PerformClick();
                 Assert.Equal(Ui.Text("btnConnecting"), connect.Text);
                 Assert.True(Ui.Until(() => connect.Text == Ui.Text("btnDisconnect")));
                 Assert.True(MainWindow.Connector.IsReady2Work());
+                Assert.True(Ui.Until(() => Ui.Get<Button>(w.Operation, "buttonImport").Enabled));
 
                 connect.PerformClick();
                 Assert.Equal(Ui.Text("btnConnect"), connect.Text);
@@ -120,6 +123,17 @@ namespace toEngraver.Tests
                 string saved = File.ReadAllText(Ui.WorkingFolder + "Parameters.xml");
                 Assert.Contains("<Travel>456</Travel>", saved);
                 Assert.Contains("<Active>1</Active>", saved);
+                Assert.Contains("<Path2D>0</Path2D>", saved);
+            }
+
+            // The next start shows the stored 2D box, not the laser default of ticked.
+            using (MainWindow w = new MainWindow())
+            {
+                CheckBox path2D = Ui.Get<CheckBox>(w.Operation, "checkBox2D");
+                Assert.False(path2D.Checked);
+                path2D.Checked = true;
+                w.Import(Ui.TempFile("settings.nc", Ui.Star));
+                Assert.Contains("<Path2D>1</Path2D>", File.ReadAllText(Ui.WorkingFolder + "Parameters.xml"));
             }
         }
 

@@ -552,11 +552,11 @@ namespace EngraverControl
 
             if (checkBox2D.Checked)
             {
-                Configuration.JobConfig.getInstance().SetParam("Laser", "2DPath", "1");
+                Configuration.JobConfig.getInstance().SetParam("Laser", "Path2D", "1");
             }
             else
             {
-                Configuration.JobConfig.getInstance().SetParam("Laser", "2DPath", "0");
+                Configuration.JobConfig.getInstance().SetParam("Laser", "Path2D", "0");
             }
 
 
@@ -927,11 +927,11 @@ namespace EngraverControl
             string str2D = "0";
             if (checkBoxLaser.Checked)
             {
-                str2D = Configuration.JobConfig.getInstance().GetParam("Laser", "2DPath", "1");
+                str2D = Configuration.JobConfig.getInstance().GetParam("Laser", "Path2D", "1");
             }
             else
             {
-                str2D = Configuration.JobConfig.getInstance().GetParam("Laser", "2DPath", "0");
+                str2D = Configuration.JobConfig.getInstance().GetParam("Laser", "Path2D", "0");
             }
             checkBox2D.Checked = (Convert.ToInt32(str2D) > 0);
 

@@ -214,6 +214,7 @@ namespace toEngraver
                 {
                 case 2:
                     // 机床状态改变
+                    operatePage.OnCncStatusChanged(null, new CNConnector.CncStatusChangedArgs(Curture.getInstance().GetCurture()));
                     upgradePage.OnCncStatusChanged(null, new CNConnector.CncStatusChangedArgs(Curture.getInstance().GetCurture()));
                     logReportPage.OnCncStatusChanged(null, new CNConnector.CncStatusChangedArgs(Curture.getInstance().GetCurture()));
                     break;
