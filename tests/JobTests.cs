@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -30,6 +31,25 @@ namespace toEngraver.Tests
             Assert.False(Directory.Exists(folder + "Jobs"));
             Assert.False(File.Exists(folder + "Cache\\old.cfg"));
             Assert.True(File.Exists(folder + "LaserDefault.xml"));
+
+            // A second start while a copy runs is refused before it empties that copy's Cache.
+            File.WriteAllText(folder + "Cache\\old.cfg", "x");
+            System.Threading.ManualResetEvent held = new System.Threading.ManualResetEvent(false), done = new System.Threading.ManualResetEvent(false);
+            System.Threading.Thread running = new System.Threading.Thread(() =>
+            {
+                System.Threading.Mutex mutex = new System.Threading.Mutex(false, "E1B38AB4-71A6-4BCD-B0E6-0CAC8F0FF0E0");
+                mutex.WaitOne();
+                held.Set();
+                done.WaitOne();
+                mutex.ReleaseMutex();
+            });
+            running.Start();
+            held.WaitOne();
+            Ui.Answer("OK");
+            typeof(toEngraver).Assembly.EntryPoint.Invoke(null, null);
+            done.Set();
+            running.Join();
+            Assert.True(File.Exists(folder + "Cache\\old.cfg"));
         }
 
         [Fact]
@@ -173,6 +193,17 @@ namespace toEngraver.Tests
                 Assert.Equal(saved, File.ReadAllText(xml));
                 Assert.Equal(77, BitConverter.ToInt32(File.ReadAllBytes(bin), 80));
             }
+
+            // With laser output on and a stored default that names no group, nothing is picked:
+            // Import runs without a group's parameters.
+            File.WriteAllText(xml, File.ReadAllText(xml).Replace("<DefaultGroup>acrylic<", "<DefaultGroup>gone<"));
+            using (MainWindow w = new MainWindow())
+            {
+                Ui.Get<CheckBox>(w.Operation, "checkBoxLaser").Checked = true;
+                Assert.Equal(-1, Ui.Get<ComboBox>(w.Operation, "comboBoxParams").SelectedIndex);
+                w.Import(Ui.TempFile("laser.nc", Ui.Star));
+                Assert.False(File.Exists(bin));
+            }
         }
 
         [Fact]
@@ -195,6 +226,12 @@ namespace toEngraver.Tests
                 Assert.True(File.Exists(job + ".cf"));
                 Assert.Contains("Source: " + source, File.ReadAllText(job + ".txt"));
                 Assert.True(Ui.Until(() => Ui.Get<Button>(w.Operation, "buttonCheckData").Enabled));
+
+                // Importing the same file again replaces the preview and releases the old one.
+                Image first = Ui.Get<PictureBox>(w.Operation, "pictureBox").Image;
+                Ui.Get<Button>(w.Operation, "buttonImport").PerformClick();
+                Assert.True(Ui.Until(() => Ui.Get<PictureBox>(w.Operation, "pictureBox").Image != first));
+                Assert.Throws<ArgumentException>(() => first.Width);
             }
         }
 
@@ -264,6 +301,14 @@ namespace toEngraver.Tests
                 w.Connect(0);
                 Ui.Get<TextBox>(w.Upgrade, "textBoxFile").Text = config;
                 button = Ui.Get<Button>(w.Upgrade, "buttonConfig");
+                Assert.True(Ui.Until(() => button.Enabled));
+
+                // Without the Cache folder the conversion fails: nothing is sent, so nothing waits.
+                Directory.Delete(Ui.WorkingFolder + "Cache", true);
+                Ui.Answer("Yes");
+                button.PerformClick();
+                Assert.False(Ui.Get<bool>(w.Upgrade, "bSendingCfg"));
+                Directory.CreateDirectory(Ui.WorkingFolder + "Cache");
                 Assert.True(Ui.Until(() => button.Enabled));
                 Ui.Answer("Yes");
                 button.PerformClick();

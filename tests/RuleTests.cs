@@ -88,6 +88,30 @@ namespace toEngraver.Tests
         }
 
         [Fact]
+        public void LaserGroupFileIsSeededAtItsPathAndKeepsReservedCharacters()
+        {
+            // Load with no path seeds the built-in groups at the default path.
+            string seeded = AppDomain.CurrentDomain.BaseDirectory + "LaserDefault.xml";
+            File.Delete(seeded);
+            new LaserParameters().Load();
+            Assert.True(File.Exists(seeded));
+
+            // A group name with characters that XML reserves is saved so that it loads again.
+            string xml = Path.Combine(Path.GetTempPath(), "toEngraverTests", "reserved.xml");
+            Directory.CreateDirectory(Path.GetDirectoryName(xml));
+            File.WriteAllText(xml, "<LaserSettingsGroups><DefaultGroup>wood &amp; mdf</DefaultGroup>" +
+                "<LaserSettingsGroup name=\"wood &amp; mdf\"><power_t1>1</power_t1></LaserSettingsGroup></LaserSettingsGroups>");
+            LaserParameters laser = new LaserParameters();
+            laser.Load(xml);
+            laser.Save("wood & mdf", new Dictionary<string, string>() { { "power_t1", "2" } });
+
+            LaserParameters reloaded = new LaserParameters();
+            reloaded.Load(xml);
+            Assert.Equal("wood & mdf", reloaded.GetDefaultGroupName());
+            Assert.Equal("2", reloaded.GetGroupByName("wood & mdf")["power_t1"]);
+        }
+
+        [Fact]
         public void ConfigStoresMissingKeysWithDefaultsAndLogsFailures()
         {
             Configuration.JobConfig config = new Configuration.JobConfig();

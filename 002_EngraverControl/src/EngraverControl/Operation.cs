@@ -108,7 +108,7 @@ namespace EngraverControl
             {
                 strButtonStart = Resources.ResManager.GetString("buttonStop", UI.Curture.getInstance().GetCurture());
             }
-            if (!buttonStart.Equals(strButtonStart))
+            if (!buttonStart.Text.Equals(strButtonStart))
             {
                 buttonStart.Text = strButtonStart;
             }
@@ -127,7 +127,7 @@ namespace EngraverControl
             {
                 strButtonImport = Resources.ResManager.GetString("buttonStopImport", UI.Curture.getInstance().GetCurture());
             }           
-            if( !buttonImport.Equals(strButtonImport))
+            if( !buttonImport.Text.Equals(strButtonImport))
             {
                 buttonImport.Text = strButtonImport;
             }
@@ -264,6 +264,8 @@ namespace EngraverControl
                     if (bSuccess && File.Exists(_LastJobFile))
                     {
                         string strFileName = string.Format("{0}Jobs\\{1}\\{1}.snapshot", Configuration.JobConfig.getInstance().GetWorkingFolder(), _JobName);
+                        if (pictureBox.Image != null)
+                            pictureBox.Image.Dispose();
                         pictureBox.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(strFileName)));
 
                         _TaskID = -1;
@@ -520,6 +522,7 @@ namespace EngraverControl
 
                 UpdateButtons();
             }
+            openFileDialog.Dispose();
         }
 
         /// <summary>
@@ -689,7 +692,7 @@ namespace EngraverControl
                 // A selected laser group is applied into the config folder. Otherwise
                 // LaserParam.bin is removed, and a failed delete is ignored so the import still
                 // runs.
-                if (checkBoxLaser.Checked && comboBoxParams.Items.Count > 0)
+                if (checkBoxLaser.Checked && comboBoxParams.SelectedIndex >= 0)
                 {
                     //Laser
                     int nIdx = comboBoxParams.SelectedIndex;
@@ -776,7 +779,7 @@ namespace EngraverControl
                 // tick refreshes the buttons.
                 textBoxPathFile.Text = openFileDialog.FileName;
             }
-
+            openFileDialog.Dispose();
         }
 
         private void buttonEdit_Click(object sender, EventArgs e)

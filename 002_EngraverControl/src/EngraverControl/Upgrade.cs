@@ -133,6 +133,7 @@ namespace EngraverControl
 				textBoxFile.Text = openFileDialog.FileName;
 				UpdateButtons();
 			}
+			openFileDialog.Dispose();
 		}
 
 		#region FW UPGRADE
@@ -264,12 +265,12 @@ namespace EngraverControl
 				if (DialogResult.Yes != yn)
 					return;
 
-				bSendingCfg = true;
 				// The working folder must end in a separator, since "Cache" is appended directly.
 				// The millisecond timestamp gives each attempt its own file name.
 				String tempPath = String.Format("{0}Cache\\{1}.cfg", Configuration.JobConfig.getInstance().GetWorkingFolder(), DateTime.Now.ToString("yyyyMMddHHmmssfff"));
 				Int32 ret = connector.ConvertXls2Cfg(filePath, tempPath);
 				if (ret > 0) {
+					bSendingCfg = true;
 					// Config is sent with a "|C:" suffix and no address, unlike the "|F:0x..."
 					// flash images.
 					tempPath += String.Format("|C:", BASE_ADDR_FONT);

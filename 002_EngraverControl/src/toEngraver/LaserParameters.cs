@@ -105,6 +105,9 @@ namespace toEngraver
         public void Load(string xmlFile = "")
         {
             bool bReload = false;
+            // No path means the current one: the default path until a file has been loaded.
+            if (string.IsNullOrEmpty(xmlFile))
+                xmlFile = _XmlFile;
             _XmlFile = xmlFile;
 
             _LaserParams.Clear();
@@ -194,12 +197,12 @@ namespace toEngraver
         /// </summary>
         public void Save(string groupName, Dictionary<string, string> group)
         {
-            // Replacing a group goes through DeleteGroupByName, which writes the file once. If the
-            // replaced group was the default, it is the default again once it is added back.
+            // The replaced group is removed in memory only, so the file is written once, below. If
+            // it was the default, it stays the default.
             bool bDefault = _DefaultGroupName.Equals(groupName, StringComparison.InvariantCultureIgnoreCase);
             if (_LaserParams.ContainsKey(groupName.ToLower()))
             {
-                DeleteGroupByName(groupName);
+                _LaserParams.Remove(groupName.ToLower());
             }
 
             _LaserParams[groupName.ToLower()] = new Dictionary<string, string>();
@@ -294,16 +297,16 @@ namespace toEngraver
                 _DefaultGroupName = _LaserParams.Keys.First();
             }
 
-            // Names and values are written as raw text without escaping, so they must not contain
-            // characters that XML reserves.
-            sb.AppendLine(string.Format("  <DefaultGroup>{0}</DefaultGroup>", _DefaultGroupName));
+            // Names and values are escaped, so characters that XML reserves read back as written.
+            // Element names are written as they are.
+            sb.AppendLine(string.Format("  <DefaultGroup>{0}</DefaultGroup>", System.Security.SecurityElement.Escape(_DefaultGroupName)));
             foreach (var key in _LaserParams.Keys)
             {
                 var group = _LaserParams[key];
-                sb.AppendLine(string.Format("  <LaserSettingsGroup name=\"{0}\">", key));
+                sb.AppendLine(string.Format("  <LaserSettingsGroup name=\"{0}\">", System.Security.SecurityElement.Escape(key)));
                 foreach(var subKey in group.Keys)
                 {
-                    sb.AppendLine(string.Format("    <{0}>{1}</{0}>", subKey.ToLower(), group[subKey]));
+                    sb.AppendLine(string.Format("    <{0}>{1}</{0}>", subKey.ToLower(), System.Security.SecurityElement.Escape(group[subKey])));
                 }
                 sb.AppendLine("  </LaserSettingsGroup>");
             }

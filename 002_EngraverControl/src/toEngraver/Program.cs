@@ -13,6 +13,15 @@ namespace toEngraver
         [STAThread]
         static void Main()
         {
+            //只运行一个实例
+            if (!_AppMutex.WaitOne(TimeSpan.FromSeconds(2), false))
+            {
+                // Reached when another copy keeps the named mutex for the full 2 seconds. It comes
+                // first, so a second copy leaves the running copy's Cache and Jobs alone.
+                MessageBox.Show("程序已经运行 !", "", MessageBoxButtons.OK);
+                return;
+            }
+
             // Any startup failure is ignored so the main window still opens.
             try
             {
@@ -31,14 +40,6 @@ namespace toEngraver
             }
             catch
             { }
-
-            //只运行一个实例
-            if (!_AppMutex.WaitOne(TimeSpan.FromSeconds(2), false))
-            {
-                // Reached when another copy keeps the named mutex for the full 2 seconds.
-                MessageBox.Show("程序已经运行 !", "", MessageBoxButtons.OK);
-                return;
-            }
 
 
             WindowsIdentity id = WindowsIdentity.GetCurrent();

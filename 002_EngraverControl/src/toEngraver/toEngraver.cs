@@ -115,7 +115,7 @@ namespace toEngraver
 
                 // The library is initialised before this window is registered as the log window.
                 // The WM_CN_EVENT messages handled in WndProc are delivered to it. Failures are
-                // swallowed so the form still opens.
+                // written to the log file, and the form still opens.
                 CNConnector.CNController.CNC_Init(sWorkingDir);
                 CNConnector.CNController.CNC_AddLogWnd(this.Handle);
 
@@ -125,9 +125,9 @@ namespace toEngraver
                 upgradePage.ResumeLayout();
                 logReportPage.ResumeLayout();
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
-
+                Common.Util.WriteLog(ex.ToString());
             }
 
             _Timer.Interval = 200;
