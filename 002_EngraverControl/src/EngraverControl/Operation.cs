@@ -256,7 +256,7 @@ namespace EngraverControl
 
                     control.TerminateTask(_TaskID);
 
-                    UI.Status.SetStatus(0);
+                    UI.Status.SetStatus(UI.Status.IDLE);
 
                     // The preview loads only when the task reports success and the job file
                     // exists. Either way the task ID is cleared, so the import button returns to
@@ -642,10 +642,10 @@ namespace EngraverControl
                     _TaskID = control.StartJobTask(this.Handle, control.GetModelName(), strParam, 0);
 
                     // Only a positive ID counts as a started task. The timer then polls it and
-                    // sets the status back to 0 when it ends.
+                    // sets the status back to IDLE when it ends.
                     if( _TaskID > 0)
                     {
-                        UI.Status.SetStatus(1);
+                        UI.Status.SetStatus(UI.Status.JOB_BUSY);
                     }
                 }
             }
@@ -654,7 +654,7 @@ namespace EngraverControl
                 // Stopping ends the task and clears the status, so the import button returns to
                 // its start label.
                 control.TerminateTask(_TaskID);
-                UI.Status.SetStatus(0);
+                UI.Status.SetStatus(UI.Status.IDLE);
                 _TaskID = -1;
             }
         }
@@ -718,7 +718,7 @@ namespace EngraverControl
                 CNConnector.CNController control = toEngraver.toEngraver.getConnector();
 
                 control.TerminateTask(_TaskID);
-                UI.Status.SetStatus(0);
+                UI.Status.SetStatus(UI.Status.IDLE);
                 _TaskID = -1;
             }
 
@@ -997,16 +997,16 @@ namespace EngraverControl
         /// Each press sends one of these codes, and every release, by key or mouse, sends KEY_NONE.
         /// A new jog button needs both down and up handlers to keep that pairing.
         /// </summary>
-        private const uint KEY_NONE = 32768;
-        private const uint KEY_ONLINE = 70;
-        private const uint KEY_XY_HOME = 19;
-        private const uint KEY_Z_HOME = 51;
-        private const uint KEY_X_FW = 21;
-        private const uint KEY_X_BW = 53;
-        private const uint KEY_Y_FW = 69;
-        private const uint KEY_Y_BW = 37;
-        private const uint KEY_Z_FW = 36;
-        private const uint KEY_Z_BW = 35;
+        private const uint KEY_NONE = (uint)CNConnector.VKey.VKEY_ML_KBUP;
+        private const uint KEY_ONLINE = (uint)CNConnector.VKey.VKEY_ML_ONLINEKEY;
+        private const uint KEY_XY_HOME = (uint)CNConnector.VKey.VKEY_ML_XYOKEY;
+        private const uint KEY_Z_HOME = (uint)CNConnector.VKey.VKEY_ML_ZOKEY;
+        private const uint KEY_X_FW = (uint)CNConnector.VKey.VKEY_ML_XINCKEY;
+        private const uint KEY_X_BW = (uint)CNConnector.VKey.VKEY_ML_XDECKEY;
+        private const uint KEY_Y_FW = (uint)CNConnector.VKey.VKEY_ML_YINCKEY;
+        private const uint KEY_Y_BW = (uint)CNConnector.VKey.VKEY_ML_YDECKEY;
+        private const uint KEY_Z_FW = (uint)CNConnector.VKey.VKEY_ML_ZUPKEY;
+        private const uint KEY_Z_BW = (uint)CNConnector.VKey.VKEY_ML_ZDOWNKEY;
 
         private Timer _Timer = new Timer();
         private string _v12Type = "";

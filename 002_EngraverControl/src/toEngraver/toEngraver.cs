@@ -206,20 +206,20 @@ namespace toEngraver
         protected override void WndProc(ref Message m)
         {
             // These messages come through the window procedure, so they are on the UI thread and
-            // the pages can be updated directly. WParam 2 means a status change and 6 means log
-            // data.
+            // the pages can be updated directly. WParam carries the event code: CNCMSG_STATUS for a
+            // status change, CNCMSG_LOG for log data.
             if (m.Msg == WM_CN_EVENT)
             {
                 switch (m.WParam.ToInt64())
                 {
-                case 2:
+                case (long)CncMsg.CNCMSG_STATUS:
                     // 机床状态改变
                     operatePage.OnCncStatusChanged(null, new CNConnector.CncStatusChangedArgs(Curture.getInstance().GetCurture()));
                     upgradePage.OnCncStatusChanged(null, new CNConnector.CncStatusChangedArgs(Curture.getInstance().GetCurture()));
                     logReportPage.OnCncStatusChanged(null, new CNConnector.CncStatusChangedArgs(Curture.getInstance().GetCurture()));
                     break;
 
-                case 6:
+                case (long)CncMsg.CNCMSG_LOG:
                     // 设备日志
                     while (true)
                     {
@@ -306,9 +306,9 @@ namespace toEngraver
         private void toEngraver_FormClosing(object sender, FormClosingEventArgs e)
         {
             // 正在操作当中不允许退出
-            if (UI.Status.GetStatus() != 0)
+            if (UI.Status.GetStatus() != UI.Status.IDLE)
             {
-                // Closing is refused while UI.Status reports a nonzero state.
+                // Closing is refused while UI.Status reports anything but IDLE.
                 e.Cancel = true;
                 return;
             }
