@@ -273,7 +273,7 @@ namespace EngraverControl
 					bSendingCfg = true;
 					// Config is sent with a "|C:" suffix and no address, unlike the "|F:0x..."
 					// flash images.
-					tempPath += String.Format("|C:", BASE_ADDR_FONT);
+					tempPath += "|C:";
 					if (false == connector.SendFile(tempPath, PUT_FILE))
 						bSendingCfg = false;
 				}
