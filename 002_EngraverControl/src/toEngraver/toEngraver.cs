@@ -48,7 +48,7 @@ namespace toEngraver
         /// 0 means disconnected, 1 means a connect was requested but is not yet confirmed, and 2
         /// means connected. The timer moves the state from 1 to 2 and from 2 to 0.
         /// </summary>
-        int  _bConnectStatus = 0;
+        int  _nConnectStatus = 0;
         /// <summary>
         /// 0 means no cycle is being tracked.
         /// </summary>
@@ -70,7 +70,7 @@ namespace toEngraver
             
             // y = 96 places the page directly under the 96-pixel-high panel1.
             this.operatePage.Location       = new System.Drawing.Point(0, 96);
-            this.operatePage.Name           = "logOperatePage";
+            this.operatePage.Name           = "operatePage";
             this.operatePage.Size           = new System.Drawing.Size(774, 388);
             this.operatePage.TabIndex       = 1;
 
@@ -253,24 +253,24 @@ namespace toEngraver
             CNConnector.CNController.UpdateCncList(comboBoxMachines);
 
             // 执行流程
-            if ( _bConnectStatus == 1 )
+            if ( _nConnectStatus == 1 )
             {
                 // A state 1 only becomes 2 once the connector reports connected. Until then,
                 // clicking Connect does nothing.
                 if (_cncConnector.IsConnected())
                 {
-                    _bConnectStatus = 2;
+                    _nConnectStatus = 2;
                     UpdateLaunguage();
                 }
             }
-            else if ( _bConnectStatus == 2 )
+            else if ( _nConnectStatus == 2 )
             {
                 // 发现掉线 。。。
                 if (_cncConnector.IsConnected() == false)
                 {
                     // A lost connection returns the state to 0, so the Connect button becomes
                     // usable again.
-                    _bConnectStatus = 0;
+                    _nConnectStatus = 0;
                     UpdateLaunguage();
                 }
             }
@@ -327,7 +327,7 @@ namespace toEngraver
             }
             
             _bSending = false;
-            _bConnectStatus = 0;
+            _nConnectStatus = 0;
             _cycleID = 0;
 
             _Timer.Enabled = false;
@@ -335,7 +335,7 @@ namespace toEngraver
 
         private void buttonConnect_Click(object sender, EventArgs e)
         {
-            if ( _bConnectStatus == 0 )
+            if ( _nConnectStatus == 0 )
             {
                 // A device ID of 0 is treated as no device. The window handle is passed so device
                 // events are posted to this form.
@@ -343,14 +343,14 @@ namespace toEngraver
 
                 if (iDeviceID != 0 && _cncConnector.Connect(iDeviceID, this.Handle) > 0)
                 {
-                    _bConnectStatus = 1;
+                    _nConnectStatus = 1;
                     UpdateLaunguage();
                 }
             }
-            else if ( _bConnectStatus == 2 )
+            else if ( _nConnectStatus == 2 )
             {
                 _cncConnector.Disconnect();
-                _bConnectStatus = 0;
+                _nConnectStatus = 0;
                 _bSending = false;
                 UpdateLaunguage();
             }
@@ -404,15 +404,15 @@ namespace toEngraver
             this.Text = Resources.ResManager.GetString("AppTitle", Curture.getInstance().GetCurture());
 
             // The button caption mirrors the connection state.
-            if (_bConnectStatus == 0)
+            if (_nConnectStatus == 0)
             {
                 buttonConnect.Text = Resources.ResManager.GetString("btnConnect", Curture.getInstance().GetCurture());
             }
-            else if (_bConnectStatus == 1)
+            else if (_nConnectStatus == 1)
             {
                 buttonConnect.Text = Resources.ResManager.GetString("btnConnecting", Curture.getInstance().GetCurture());
             }
-            else if (_bConnectStatus == 2)
+            else if (_nConnectStatus == 2)
             {
                 buttonConnect.Text = Resources.ResManager.GetString("btnDisconnect", Curture.getInstance().GetCurture());
             }
