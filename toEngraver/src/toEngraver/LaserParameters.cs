@@ -197,14 +197,9 @@ namespace toEngraver
         /// </summary>
         public void Save(string groupName, Dictionary<string, string> group)
         {
-            // The replaced group is removed in memory only, so the file is written once, below. If
-            // it was the default, it stays the default.
+            // The group is replaced in memory, so the file is written once, below. If it was the
+            // default, it stays the default.
             bool bDefault = _DefaultGroupName.Equals(groupName, StringComparison.InvariantCultureIgnoreCase);
-            if (_LaserParams.ContainsKey(groupName.ToLower()))
-            {
-                _LaserParams.Remove(groupName.ToLower());
-            }
-
             _LaserParams[groupName.ToLower()] = new Dictionary<string, string>();
             foreach(var key in group.Keys)
                 _LaserParams[groupName.ToLower()][key.ToLower()] = group[key];
